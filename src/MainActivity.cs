@@ -1,0 +1,334 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Net;
+using Android.OS;
+using Android.Provider;
+using Android.Runtime;
+using Android.Views;
+using AndroidX.Core.App;
+using AndroidX.Core.Content;
+using App.Security;
+using Xamarin.Forms;
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using Uri = global::Android.Net.Uri;
+using Intent = Android.Content.Intent;
+
+
+namespace ObleTra.Droid
+{
+    /// <summary>
+    /// Opens content and file URIs whose path ends in the vg4 or pdf4 extensions, with any MIME
+    /// type and host.
+    /// </summary>
+    [IntentFilter(new[] { "android.intent.action.VIEW",
+                      "android.intent.action.SEND",
+                      "android.intent.action.EDIT",
+                      "android.intent.action.GET_CONTENT",
+                      "android.intent.action.SENDTO"
+                      },
+                      Categories = new[] { "android.intent.category.DEFAULT", "android.intent.category.BROWSABLE", "android.intent.category.OPENABLE" },
+                      DataPathPatterns = new[] { ".*\\\\.vg4", ".*\\\\.pdf4" },
+                      DataMimeTypes = new[] { "*/*", "*/*" },
+                      DataHosts = new[] { "*", "*" },
+                      DataSchemes = new[]
+                      {
+                           ContentResolver.SchemeContent,
+                           ContentResolver.SchemeFile
+                       })]
+    [Activity(Name = "ObleTra.Droid.MainActivity", Label = "ObleTra", Icon = "@drawable/Icon", Theme = "@style/MainTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.UiMode | ConfigChanges.ScreenLayout | ConfigChanges.SmallestScreenSize)]
+    public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
+    {
+        // Set in OnCreate; Black, RunningProcesses and KillProcess read it, so calling them before
+        // OnCreate gives a null reference.
+        private static MainActivity mainactivity;
+        private string[] permissionsToRequest;
+        // Name of the current page; OnPause, OnResume and OnBackPressed compare it with
+        // "PlayerForm", "StartForm" and "NullForm".
+        public static string form = "";
+        public static bool mainrun = false;
+        public static bool resumee = false;
+        public static bool pausee = false;
+        public static bool fromfilemanager = false;
+        // Path of the URI the activity was opened with; when set, a back press ends the process.
+        public static string filecontent;
+
+        private static MainActivity Activity()
+        {
+            return mainactivity;
+        }
+
+        private static void Save(MainActivity value)
+        {
+            mainactivity = value;
+        }
+
+        private void RequestAllFileAccessPermission()
+        {
+            try
+            {
+                if (!Android.OS.Environment.IsExternalStorageManager)
+                {
+                    Intent intent = new Intent(Android.Provider.Settings.ActionManageAppAllFilesAccessPermission);
+
+                    StartActivityForResult(intent, 3);
+                    Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+                }
+            }
+            catch { }
+        }
+       
+        protected override void OnCreate(Bundle bundle)
+        {
+
+            string action = Intent.Action;
+            string type = Intent.Type;
+            Android.Net.Uri data = Intent.Data;
+
+            if (Intent.ActionView.Equals(action))
+            {
+                // All-files access is asked for only when the VIEW intent carries a MIME type.
+                if (!string.IsNullOrEmpty(type))
+                {
+                    RequestAllFileAccessPermission();
+                 
+                }
+                fromfilemanager = true;
+                filecontent = data.Path;
+
+            }
+
+            // this in code that what it does in android manifest
+            RequestPermissions();
+
+            try
+            {
+                // Runtime permission requests exist from API 23; nothing is requested when every
+                // permission is already granted.
+                if (permissionsToRequest != null && permissionsToRequest.Length > 0)
+                {
+                    if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+                        ActivityCompat.RequestPermissions(this, permissionsToRequest, 0);
+                }
+            }
+            catch { Clear(); }
+
+            // Saved before LoadApplication, so the static helpers can reach this activity once the
+            // Forms app starts.
+            Save(this);
+            Window.ClearFlags(WindowManagerFlags.ForceNotFullscreen);
+            Window.AddFlags(WindowManagerFlags.Fullscreen);
+
+            // Each page sends a message with its own name; the player turns the screen to
+            // landscape, the other pages to portrait.
+            MessagingCenter.Subscribe<PlayerForm>(this, "PlayerForm", Click);
+            MessagingCenter.Subscribe<StartForm>(this, "StartForm", Click);
+            MessagingCenter.Subscribe<NullForm>(this, "NullForm", Click);
+
+            base.OnCreate(bundle);
+
+            // Essentials must be initialised before DeviceDisplay is used.
+            Xamarin.Essentials.Platform.Init(this, bundle);
+            global::Xamarin.Forms.Forms.Init(this, bundle);
+            // The screen stays on for as long as the app runs.
+            Xamarin.Essentials.DeviceDisplay.KeepScreenOn = true;
+            LoadApplication(new App());
+           
+        }
+
+        // Collects only the permissions not yet granted; the array is empty when all are granted.
+        private void RequestPermissions()
+        {
+            try
+            {
+                List<string> list = new List<string>();
+                if (ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, "android.permission.READ_EXTERNAL_STORAGE") != Android.Content.PM.Permission.Granted)
+                {
+                    list.Add("android.permission.READ_EXTERNAL_STORAGE");
+                }
+                if (ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, "android.permission.WRITE_EXTERNAL_STORAGE") != Android.Content.PM.Permission.Granted)
+                {
+                    list.Add("android.permission.WRITE_EXTERNAL_STORAGE");
+                }
+                if (ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, "android.permission.INTERNET") != Android.Content.PM.Permission.Granted)
+                {
+                    list.Add("android.permission.INTERNET");
+                }
+                if (ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, "android.permission.CHANGE_WIFI_STATE") != Android.Content.PM.Permission.Granted)
+                {
+                    list.Add("android.permission.CHANGE_WIFI_STATE");
+                }
+                if (ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, "android.permission.ACCESS_NETWORK_STATE") != Android.Content.PM.Permission.Granted)
+                {
+                    list.Add("android.permission.ACCESS_NETWORK_STATE");
+                }
+                if (ContextCompat.CheckSelfPermission(global::Android.App.Application.Context, "android.permission.WAKE_LOCK") != Android.Content.PM.Permission.Granted)
+                {
+                    list.Add("android.permission.WAKE_LOCK");
+                }
+                permissionsToRequest = new string[list.Count];
+                for (int i = 0; i < list.Count; i++)
+                {
+                    permissionsToRequest.SetValue(list[i], i);
+                }
+            }
+            catch (Exception)
+            {
+                // On failure playback resources are released and permissionsToRequest may stay
+                // null, which OnCreate checks for.
+                Clear();
+            }
+        }
+
+        public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
+        {
+            // Forwarded so that Essentials permission requests receive their result.
+            global::Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+        }
+
+        public static bool DeveloperOption()
+        {
+           // A missing setting reads as 0, so this is true only when the setting is nonzero.
+           return (Android.Provider.Settings.Secure.GetInt(Android.App.Application.Context.ContentResolver, "development_settings_enabled", 0) != 0);
+         }
+
+        // full dark
+        public static void Black()
+        {
+            // Window flags must change on the UI thread; SecureScreen blocks screenshots and
+            // screen recording of this window.
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                Activity().Window.SetFlags(global::Android.Views.WindowManagerFlags.SecureScreen, global::Android.Views.WindowManagerFlags.SecureScreen);
+            }
+            );
+        }
+
+        public static IList RunningProcesses()
+        {
+            Android.App.ActivityManager KL = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
+            IList processes = KL.RunningAppProcesses;
+            return processes;
+        }
+
+        public static void KillProcess(string f, int realPID)
+        {
+            Android.App.ActivityManager LM = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
+            Android.OS.Process.SendSignal(realPID, Android.OS.Signal.Kill);
+            Android.OS.Process.KillProcess(realPID);
+            LM.KillBackgroundProcesses(f);
+        }
+
+        public static void Clear()
+        {
+            SecureVideoSession.ReleaseResources();
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+
+            pausee = true;
+            // Only acts while no resume has happened in this process, since resumee is never set
+            // back to false.
+            if (resumee != pausee)
+            {
+                if (form == "PlayerForm")
+                {
+                    PlayerForm.focus = false;
+                    pausee = false;
+                }
+            }
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+
+            resumee = true;
+            // Runs only on the first resume in the process; afterwards both flags stay true and
+            // this block is skipped.
+            if (resumee != pausee)
+            {
+               pausee = true;
+               if (form == "StartForm" && NullForm.firstuse == false)
+               {
+                    PlayerForm.focus = true;
+                    // mainrun is true only while the PlayerForm is being constructed.
+                    mainrun = true;
+                    global::Xamarin.Forms.Application.Current.MainPage = new PlayerForm();
+                    mainrun = false;
+                    SecureVideoSession.SeekTo(0, 0);
+                }
+            }
+        }
+
+        // Stopping and killing app without getting any other error
+        public override void OnBackPressed()
+        {
+            // Resets playback position and page index so the next file starts from the beginning.
+            SecureVideoSession.ReleaseResources();
+            PlayerForm.CurrentPoint = 0;
+            PlayerForm.point = 0;
+            SecureVideoSession.SetPageIndex(0);
+            PlayerForm.timetemp = 0;
+            this.RequestedOrientation = ScreenOrientation.Portrait;
+            global::Xamarin.Forms.Application.Current.MainPage = new NullForm();
+            // Delete errors are ignored so the rest of the back handling still runs.
+            try
+            {
+                if (System.IO.Directory.Exists(@"sdcard//ObleTraPlayerData"))
+                {
+                    System.IO.Directory.Delete(@"sdcard//ObleTraPlayerData", true);
+                }
+            }
+            catch { }
+
+            // A back press on NullForm ends the process instead of returning to the start page.
+            if (form == "NullForm")
+            {
+                Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+                return;
+            }
+            form = "StartForm";
+
+            // When the app was opened for a file, backing out ends the process rather than staying
+            // on the start page.
+            if(filecontent != null)
+            {
+                Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+            }
+        }
+        private void ShowError(string title, string msg)
+        {
+            AlertDialog.Builder builder = new AlertDialog.Builder(this);
+            AlertDialog alert = builder.Create();
+            alert.SetTitle(title);
+            alert.SetMessage(msg);
+            alert.SetButton("Yes", (c, ev) =>
+            {
+            });
+            alert.SetButton2(Build.VERSION.Release, (c, ev) =>
+            {
+               
+            });
+            alert.Show();
+        }
+        private void Click(PlayerForm obj)
+        {
+            RequestedOrientation = ScreenOrientation.Landscape;
+        }
+        private void Click(StartForm obj)
+        {
+            RequestedOrientation = ScreenOrientation.Portrait;
+        }
+        private void Click(NullForm obj)
+        {
+            RequestedOrientation = ScreenOrientation.Portrait;
+        }
+        
+    }
+}

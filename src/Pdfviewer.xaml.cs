@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Syncfusion.SfPdfViewer.XForms;
+using Syncfusion.Licensing;
+using Xamarin.Essentials;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using App.Security;
+
+
+
+namespace ObleTra.Droid
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Pdfviewer : ContentPage
+    {
+        int v = 1;
+        int s = 1;
+        public Pdfviewer()
+        {
+            SyncfusionLicenseProvider.RegisterLicense("MTQ5MzUwQDMyMzAyZTMxMmUzMExQYzdnaTBRSG1yaFJQOHZDREFJWm0zREpKcWM0cWVLanpzTWJjU2s4OUU9");
+            InitializeComponent();
+            opi.TranslationY = 20;
+            opi.TranslationX = 20;
+            SecureVideoSession.OpenPdf(this);
+            MainActivity.form = "Pdfviewer";
+            opi.Text = SecureVideoSession.serialContent;
+            // Start the label at the screen centre in device-independent units, replacing the
+            // 20,20 set above. For example, 1080 px at density 3 gives 360, so X starts at 180.
+            opi.TranslationX = Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density) / 2;
+            opi.TranslationY = Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density) / 2;
+            timer2play();
+
+        }
+
+        public void timer2play()
+        {
+            // Returning true keeps this 100 ms timer repeating for the page's life. The label
+            // moves one unit per tick on each axis, so about 10 units a second.
+            Device.StartTimer(new TimeSpan(0, 0, 0, 0, 100), () =>
+            {
+                // Reverse direction near the edges so the label bounces within X 20 to width−80
+                // and Y 50 to height−140.
+                if (opi.TranslationX >= Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density) - 80 && v == 1)
+                {
+                    v = -1;
+                }
+                if (opi.TranslationX <= 20 && v == -1)
+                {
+                    v = 1;
+                }
+                if (opi.TranslationY >= Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density) - 140 && s == 1)
+                {
+                    s = -1;
+                }
+                if (opi.TranslationY <= 50 && s == -1)
+                {
+                    s = 1;
+                }
+                opi.TranslationX = opi.TranslationX + v;
+                opi.TranslationY = opi.TranslationY + s;
+                return true;
+            });
+        }
+
+        public async void ShowError(string message)
+        {
+            await DisplayAlert("Error", message, "OK");
+            try
+            {
+                if (Directory.Exists("/data/data/com.xed.obletra/.temp"))
+                {
+                    Directory.Delete("/data/data/com.xed.obletra/.temp", true);
+                }
+            }
+            catch { }
+            // Deletion errors are swallowed, so the process is always ended after the alert is
+            // dismissed.
+            Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+        }
+        public void PlayPdf(MemoryStream ms)
+        {
+            Sfpdf.LoadDocument(ms);
+            // The annotation and comment buttons are hidden after the document loads.
+            Sfpdf.Toolbar.SetToolbarItemVisibility("AnnotationEditButton", false);
+            Sfpdf.Toolbar.SetToolbarItemVisibility("CommentsButton", false);
+        }
+        public void ChangeTitle(string title)
+        {
+            this.Title = title;
+        }
+    }
+}
