@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using App.Security;
-using Locked_Video_Player;
 
 namespace ObleTra.Droid
 {

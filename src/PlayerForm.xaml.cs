@@ -124,7 +124,7 @@ namespace ObleTra.Droid
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            MessagingCenter.Send(this, "onappear");
+            MessagingCenter.Send(this, "PlayerForm");
         }
 
         public void ChangeTitle(string input)
@@ -421,7 +421,7 @@ namespace ObleTra.Droid
         {
             // Keeps the title up to its last space and replaces the text after it. This relies on
             // the format set by ChangeTitle.
-            this.Title = this.Title.Substring(0, (this.Title.LastIndexOf(' ') + 1)) + (Player.MediaPlayer.Rate * 100).ToString()+ "x";
+            this.Title = this.Title.Substring(0, (this.Title.LastIndexOf(' ') + 1)) + Player.MediaPlayer.Rate.ToString()+ "x";
         }
 
         private void normal_Clicked(object sender, EventArgs e)

@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using App.Security;
 namespace ObleTra.Droid
 {
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("NullForm.xaml")]
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class NullForm : global::Xamarin.Forms.ContentPage
     {
