@@ -40,7 +40,6 @@ namespace App.Security
         static double duration;
         static byte[][] parts;
         static PlayerForm player;
-        static Pdfviewer pdf;
 
         public static void SetSerialBuffer(string text) { serialBuffer = text; }
         public static void SetDeviceId(string id) { deviceId = id; }
@@ -172,7 +171,6 @@ namespace App.Security
         /// </summary>
         public static void OpenPdf(Pdfviewer form)
         {
-            pdf = form;
             if (Protect(form.ShowError))
             {
                 return;
@@ -270,13 +268,12 @@ namespace App.Security
         }
 
         /// <summary>
-        /// Stops playback and lets go of the pages; the file read stays open.
+        /// Stops playback and lets go of the player; the file read stays open.
         /// </summary>
         public static void ReleaseResources()
         {
             player?.StopPlayback();
             player = null;
-            pdf = null;
         }
     }
 }
