@@ -125,10 +125,7 @@ namespace ObleTra.Droid.Tests
             play.SendClicked();
             Assert.True(Pump(() => Player(player).IsPlaying, 5));
 
-            Slider seekbar = player.FindByName<Slider>("seekbar");
-            ((ISliderController)seekbar).SendDragStarted();
-            seekbar.Value = 65;
-            ((ISliderController)seekbar).SendDragCompleted();
+            Drag(player, 65);
             Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(player).Time >= 5000));
             Assert.Equal(5, PlayerForm.point);
         }

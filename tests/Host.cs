@@ -99,6 +99,15 @@ namespace ObleTra.Droid.Tests
             return (PlayerForm)Shown;
         }
 
+        // The user drags the player's slider to value.
+        public static void Drag(PlayerForm player, double value)
+        {
+            Slider seekbar = player.FindByName<Slider>("seekbar");
+            ((ISliderController)seekbar).SendDragStarted();
+            seekbar.Value = value;
+            ((ISliderController)seekbar).SendDragCompleted();
+        }
+
         public static LibVLCSharp.Shared.MediaPlayer Player(Page page)
         {
             return page.FindByName<MediaPlayerElement>("Player").MediaPlayer;

@@ -14,14 +14,6 @@ namespace ObleTra.Droid.Tests
     {
         public RuleTests() { Reset(); }
 
-        static void Drag(PlayerForm player, double value)
-        {
-            Slider seekbar = player.FindByName<Slider>("seekbar");
-            ((ISliderController)seekbar).SendDragStarted();
-            seekbar.Value = value;
-            ((ISliderController)seekbar).SendDragCompleted();
-        }
-
         // The slider to the part playing moves its time only; to a part not read, it seeks there.
         // (To the part read next, it starts that part: see the controls' test.)
         [Fact]
