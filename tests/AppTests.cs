@@ -125,8 +125,10 @@ namespace ObleTra.Droid.Tests
             play.SendClicked();
             Assert.True(Pump(() => Player(player).IsPlaying, 5));
 
+            // Set to 5 s, libVLC reports 5000 at once, then 0 until the part has opened, so the
+            // time is followed past 5000; played from 0 it would pass 5 s only after 4 s at 1.25x.
             Drag(player, 65);
-            Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(player).Time >= 5000));
+            Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(player).Time > 5000, 3));
             Assert.Equal(5, PlayerForm.point);
         }
 

@@ -15,7 +15,8 @@ namespace ObleTra.Droid.Tests
         public RuleTests() { Reset(); }
 
         // The slider to the part playing moves its time only; to a part not read, it seeks there.
-        // (To the part read next, it starts that part: see the controls' test.)
+        // (To the part read next, it starts that part; and why times pass 5000 in 3 s: see the
+        // controls' test.)
         [Fact]
         public void ASliderDragActsByWhereItsPartStandsToThePageIndex()
         {
@@ -26,13 +27,13 @@ namespace ObleTra.Droid.Tests
             Assert.Equal(2, SecureVideoSession.GetPageIndex());
 
             Drag(player, 5);
-            Assert.True(Pump(() => Player(player).Time >= 5000));
+            Assert.True(Pump(() => Player(player).Time > 5000, 3));
             Assert.Equal(0, PlayerForm.CurrentPoint);
             Assert.Equal(2, SecureVideoSession.GetPageIndex());
             Assert.Equal(0, opened);
 
             Drag(player, 125);
-            Assert.True(Pump(() => PlayerForm.CurrentPoint == 2 && Player(player).Time >= 5000));
+            Assert.True(Pump(() => PlayerForm.CurrentPoint == 2 && Player(player).Time > 5000, 3));
             Assert.Equal(3, SecureVideoSession.GetPageIndex());
             Assert.Equal(1, opened);
         }
@@ -45,7 +46,7 @@ namespace ObleTra.Droid.Tests
             Assert.True(Pump(() => Player(player).IsPlaying));
 
             Drag(player, 65);
-            Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(player).IsPlaying && Player(player).Time >= 5000));
+            Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(player).IsPlaying && Player(player).Time > 5000, 3));
             Assert.True(SecureVideoSession.pointReady);
             Assert.True(PlayerForm.timebarchange);
         }
