@@ -52,7 +52,8 @@ namespace ObleTra.Droid
         public static bool resumee = false;
         public static bool pausee = false;
         public static bool fromfilemanager = false;
-        // Path of the URI the activity was opened with; when set, a back press ends the process.
+        // Path of the file the activity was opened with (for a content link, its copy in the cache);
+        // when set, a back press ends the process.
         public static string filecontent;
 
         private static MainActivity Activity()
@@ -71,7 +72,8 @@ namespace ObleTra.Droid
             {
                 if (!Android.OS.Environment.IsExternalStorageManager)
                 {
-                    Intent intent = new Intent(Android.Provider.Settings.ActionManageAppAllFilesAccessPermission);
+                    // The settings page opens only for the package that its data names.
+                    Intent intent = new Intent(Android.Provider.Settings.ActionManageAppAllFilesAccessPermission, Uri.Parse("package:" + PackageName));
 
                     StartActivityForResult(intent, 3);
                     Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
@@ -97,6 +99,16 @@ namespace ObleTra.Droid
                 }
                 fromfilemanager = true;
                 filecontent = data.Path;
+                // A content link's path names no file, so its content is copied to the cache under
+                // the link's file name.
+                if (ContentResolver.SchemeContent.Equals(data.Scheme))
+                {
+                    filecontent = System.IO.Path.Combine(Xamarin.Essentials.FileSystem.CacheDirectory, System.IO.Path.GetFileName(data.Path));
+                    using (System.IO.Stream input = ContentResolver.OpenInputStream(data), output = System.IO.File.Create(filecontent))
+                    {
+                        input.CopyTo(output);
+                    }
+                }
 
             }
 

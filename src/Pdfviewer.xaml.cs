@@ -21,6 +21,7 @@ namespace ObleTra.Droid
     {
         int v = 1;
         int s = 1;
+        bool closed = false;
         public Pdfviewer()
         {
             SyncfusionLicenseProvider.RegisterLicense("MTQ5MzUwQDMyMzAyZTMxMmUzMExQYzdnaTBRSG1yaFJQOHZDREFJWm0zREpKcWM0cWVLanpzTWJjU2s4OUU9");
@@ -40,8 +41,8 @@ namespace ObleTra.Droid
 
         public void timer2play()
         {
-            // Returning true keeps this 100 ms timer repeating for the page's life. The label
-            // moves one unit per tick on each axis, so about 10 units a second.
+            // This 100 ms timer repeats until the page goes. The label moves one unit per tick on
+            // each axis, so about 10 units a second.
             Device.StartTimer(new TimeSpan(0, 0, 0, 0, 100), () =>
             {
                 // Reverse direction near the edges so the label bounces within X 20 to width−80
@@ -64,8 +65,15 @@ namespace ObleTra.Droid
                 }
                 opi.TranslationX = opi.TranslationX + v;
                 opi.TranslationY = opi.TranslationY + s;
-                return true;
+                return !closed;
             });
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            // The page goes when another takes its place, and is not shown again.
+            closed = true;
         }
 
         public async void ShowError(string message)

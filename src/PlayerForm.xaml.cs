@@ -36,6 +36,8 @@ namespace ObleTra.Droid
         public static bool focus = true;
         private string serial = "";
         public static int timee = 0;
+        bool marqueeTimer = false;
+        bool closed = false;
 
         public PlayerForm()
         {
@@ -98,7 +100,7 @@ namespace ObleTra.Droid
                 }
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Y, Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) + yrotate);
             }
-            return true;
+            return !closed;
         }
 
         public void marquee()
@@ -125,6 +127,13 @@ namespace ObleTra.Droid
         {
             base.OnAppearing();
             MessagingCenter.Send(this, "PlayerForm");
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            // The page goes when another takes its place, and is not shown again; its timers end.
+            closed = true;
         }
 
         public void ChangeTitle(string input)
@@ -201,12 +210,15 @@ namespace ObleTra.Droid
                 }
                 foreach (MediaTrack mediaTrack in media.Tracks)
                 {
-                    movieWidth = (int)mediaTrack.Data.Video.Width;
-                    movieHeight = (int)mediaTrack.Data.Video.Height;
-                    break;
+                    if (mediaTrack.TrackType == TrackType.Video)
+                    {
+                        movieWidth = (int)mediaTrack.Data.Video.Width;
+                        movieHeight = (int)mediaTrack.Data.Video.Height;
+                        break;
+                    }
                 }
-                // If the first track reports no width, 800x600 is used, which keeps the marquee
-                // bounds above valid.
+                // If the first video track reports no width, 800x600 is used, which keeps the
+                // marquee bounds above valid.
                 if (movieWidth == 0)
                 {
                     movieWidth = 800;
@@ -233,9 +245,9 @@ namespace ObleTra.Droid
                     tpb();
                     temptime = 0;
                 }
-                // Returning false ends this Device.StartTimer loop, so losing focus stops both
-                // playback and the tick.
-                if (!focus)
+                // Returning false ends this Device.StartTimer loop, so losing focus, or the page
+                // going, stops both playback and the tick.
+                if (!focus || closed)
                 {
                     StopPlayback();
                     return false;
@@ -387,7 +399,8 @@ namespace ObleTra.Droid
             }
             else
             {
-                seekbar.Value = 0;
+                // This runs on libVLC's thread; the slider is the main thread's.
+                Device.BeginInvokeOnMainThread(() => seekbar.Value = 0);
                 SecureVideoSession.SeekTo(0, 0);
             }
 
@@ -512,8 +525,13 @@ namespace ObleTra.Droid
         }
         public void timer2play()
         {
-            // A 200 ms tick moves the watermark one pixel per axis, and only while playing.
-            Device.StartTimer(new TimeSpan(0, 0, 0, 0, 200), SerialTimer);
+            // A 200 ms tick moves the watermark one pixel per axis, and only while playing. Each
+            // part played calls this, and the one timer serves them all.
+            if (!marqueeTimer)
+            {
+                marqueeTimer = true;
+                Device.StartTimer(new TimeSpan(0, 0, 0, 0, 200), SerialTimer);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Android.Content;
 using Android.Content.PM;
 using Android.Views;
 using App.Security;
@@ -33,6 +34,14 @@ namespace ObleTra.Droid.Tests
             Assert.IsType<KeyNotFoundException>(StartError);
             Assert.Contains("hidden string", StartError.Message);
             Assert.Contains("NullForm", StartError.StackTrace);
+
+            // A content link's path names no file: the file is its copy, which opens.
+            string linked = TwoParts("linked.vg4");
+            var viaLink = new TestActivity { Intent = new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse("content://documents/document/" + Uri.EscapeDataString(linked)) } };
+            Assert.Throws<KeyNotFoundException>(() => viaLink.Create());
+            Assert.Equal("linked.vg4", Path.GetFileName(MainActivity.filecontent));
+            SecureVideoSession.LoadFile(MainActivity.filecontent);
+            Assert.IsType<StartForm>(Shown);
 
             // Started again, it asks for none: all were granted.
             Assert.Throws<KeyNotFoundException>(() => Activity.Create());
@@ -92,16 +101,26 @@ namespace ObleTra.Droid.Tests
         [Fact]
         public void ThePlayerPlaysThePartsInOrder()
         {
-            PlayerForm player = ResumePlayer(TwoParts("watch.vg4"));
+            // Its first part lists its audio track first.
+            PlayerForm.movieWidth = 0;
+            PlayerForm player = ResumePlayer(Locked("watch.vg4", "On", false, 120, Data("audiofirst.mkv"), Data("part1.mkv")));
             Label time = player.FindByName<Label>("Timee");
+            bool offMainThread = false;
+            player.FindByName<Slider>("seekbar").ValueChanged += (sender, e) => offMainThread |= Device.IsInvokeRequired;
 
             Assert.True(Pump(() => Player(player).IsPlaying && Player(player).Time > 0));
             Assert.Equal(0, PlayerForm.CurrentPoint);
+            Assert.Equal((160, 120), (PlayerForm.movieWidth, PlayerForm.movieHeight));
             Assert.Equal(ScreenOrientation.Landscape, Activity.RequestedOrientation);
             Assert.True(Pump(() => time.Text == "00:00:00 - 00:02:00"));
 
             Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(player).IsPlaying));
             Assert.True(Pump(() => time.Text.StartsWith("00:01:0") && time.Text.EndsWith(" - 00:02:00")));
+
+            // After the last part, playback returns to the first, and the slider to 0 on the
+            // main thread.
+            Assert.True(Pump(() => PlayerForm.CurrentPoint == 0 && Player(player).IsPlaying));
+            Assert.False(offMainThread);
         }
 
         [Fact]
@@ -140,12 +159,23 @@ namespace ObleTra.Droid.Tests
             SecureVideoSession.serialDone = true;
 
             var viewer = new Pdfviewer();
+            Xamarin.Forms.Application.Current.MainPage = viewer;
 
             SfPdfViewer pdf = viewer.FindByName<SfPdfViewer>("Sfpdf");
             Assert.Equal(Data("doc.pdf"), ((MemoryStream)pdf.InputFileStream).ToArray());
             Assert.False(pdf.Toolbar.Visibility["AnnotationEditButton"]);
             Assert.False(pdf.Toolbar.Visibility["CommentsButton"]);
             Assert.Equal("Lesson", viewer.Title);
+
+            // The serial moves over the page while it is shown, and no longer once it has gone.
+            Label serial = viewer.FindByName<Label>("opi");
+            double x = serial.TranslationX;
+            Assert.True(Pump(() => serial.TranslationX != x, 1));
+            Xamarin.Forms.Application.Current.MainPage = new ContentPage();
+            Wait(0.2);
+            x = serial.TranslationX;
+            Wait(0.5);
+            Assert.Equal(x, serial.TranslationX);
         }
 
         [Fact]
@@ -188,7 +218,17 @@ namespace ObleTra.Droid.Tests
             int x = Player(again).MarqueeInt(LibVLCSharp.Shared.VideoMarqueeOption.X);
             Assert.True(Pump(() => Player(again).MarqueeInt(LibVLCSharp.Shared.VideoMarqueeOption.X) != x, 3));
 
-            Assert.True(Pump(() => PlayerForm.CurrentPoint == 1));
+            // With the second part playing, it still moves one pixel a 200 ms tick.
+            Assert.True(Pump(() => PlayerForm.CurrentPoint == 1 && Player(again).IsPlaying));
+            int steps = 0, y = Player(again).MarqueeInt(LibVLCSharp.Shared.VideoMarqueeOption.Y);
+            Pump(() =>
+            {
+                int now = Player(again).MarqueeInt(LibVLCSharp.Shared.VideoMarqueeOption.Y);
+                steps += now == y ? 0 : 1;
+                y = now;
+                return false;
+            }, 2);
+            Assert.InRange(steps, 5, 11);
             PlayerForm.point = 7;
             PlayerForm.timetemp = 61;
             Assert.Throws<KeyNotFoundException>(() => Activity.OnBackPressed());
@@ -198,6 +238,13 @@ namespace ObleTra.Droid.Tests
             Assert.Equal(0, PlayerForm.timetemp);
             Assert.Equal(0, SecureVideoSession.GetPageIndex());
             Assert.Equal(ScreenOrientation.Portrait, Activity.RequestedOrientation);
+
+            // Once the waiting page has taken its place, the player's timers are gone and leave
+            // the next file's first use to its own player.
+            Xamarin.Forms.Application.Current.MainPage = new ContentPage();
+            NullForm.firstuse = true;
+            Wait(1.5);
+            Assert.True(NullForm.firstuse);
         }
     }
 }

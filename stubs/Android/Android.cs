@@ -102,12 +102,20 @@ namespace Android.Content
     {
         public const string ActivityService = "activity";
         public ContentResolver ContentResolver { get; } = new ContentResolver();
+        public string PackageName { get { return "com.xed.obletra"; } }
     }
 
     public class ContentResolver
     {
         public const string SchemeContent = "content";
         public const string SchemeFile = "file";
+
+        // The device's one document provider serves this machine's files: a link's last segment
+        // is the file's full path, escaped, as in content://documents/document/%2Fhome%2Fa.vg4.
+        public System.IO.Stream OpenInputStream(Net.Uri uri)
+        {
+            return System.IO.File.OpenRead(uri.LastPathSegment);
+        }
     }
 
     public class Intent
@@ -116,6 +124,7 @@ namespace Android.Content
         public const string ActionView = "android.intent.action.VIEW";
 
         public Intent(string action) { Action = action; }
+        public Intent(string action, Net.Uri uri) { Action = action; Data = uri; }
 
         public string Action { get; set; }
         public string Type { get; set; }
@@ -143,7 +152,9 @@ namespace Android.Net
 
         public static Uri Parse(string text) { return new Uri(text); }
 
+        public string Scheme { get { return uri.Scheme; } }
         public string Path { get { return uri.LocalPath; } }
+        public string LastPathSegment { get { return System.Uri.UnescapeDataString(uri.Segments[uri.Segments.Length - 1]); } }
     }
 }
 

@@ -36,6 +36,12 @@ namespace Xamarin.Essentials
         public static DisplayInfo MainDisplayInfo { get { return new DisplayInfo(1080, 1920, 3); } }
     }
 
+    public static class FileSystem
+    {
+        // The app's cache folder, under this machine's temporary folder.
+        public static string CacheDirectory { get { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "com.xed.obletra", "cache")).FullName; } }
+    }
+
     public enum DevicePlatform { Android, iOS }
 
     public class FilePickerFileType
