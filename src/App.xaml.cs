@@ -19,7 +19,7 @@ namespace ObleTra.Droid
         {
             // Session and player state is reset only when a file was handed in; a plain launch
             // keeps the waiting screen and leaves that state as it is.
-            if (MainActivity.filecontent != null)
+            if (MainActivity.filepath != null)
             {
                 SecureVideoSession.serialContent = "";
                 SecureVideoSession.SetSerialBuffer("");
@@ -39,9 +39,9 @@ namespace ObleTra.Droid
         }
         private async void LoadAndroidArgsAsync()
         {
-            if (MainActivity.filecontent != null)
+            if (MainActivity.filepath != null)
             {
-                SecureVideoSession.LoadFile(MainActivity.filecontent);
+                SecureVideoSession.LoadFile(MainActivity.filepath);
             }
         }
         protected override void OnSleep()

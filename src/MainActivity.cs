@@ -49,12 +49,12 @@ namespace ObleTra.Droid
         // "PlayerForm", "StartForm" and "NullForm".
         public static string form = "";
         public static bool mainrun = false;
-        public static bool resumee = false;
-        public static bool pausee = false;
+        public static bool resumed = false;
+        public static bool paused = false;
         public static bool fromfilemanager = false;
         // Path of the file the activity was opened with (for a content link, its copy in the cache);
         // when set, a back press ends the process.
-        public static string filecontent;
+        public static string filepath;
 
         private static MainActivity Activity()
         {
@@ -98,13 +98,13 @@ namespace ObleTra.Droid
                  
                 }
                 fromfilemanager = true;
-                filecontent = data.Path;
+                filepath = data.Path;
                 // A content link's path names no file, so its content is copied to the cache under
                 // the link's file name.
                 if (ContentResolver.SchemeContent.Equals(data.Scheme))
                 {
-                    filecontent = System.IO.Path.Combine(Xamarin.Essentials.FileSystem.CacheDirectory, System.IO.Path.GetFileName(data.Path));
-                    using (System.IO.Stream input = ContentResolver.OpenInputStream(data), output = System.IO.File.Create(filecontent))
+                    filepath = System.IO.Path.Combine(Xamarin.Essentials.FileSystem.CacheDirectory, System.IO.Path.GetFileName(data.Path));
+                    using (System.IO.Stream input = ContentResolver.OpenInputStream(data), output = System.IO.File.Create(filepath))
                     {
                         input.CopyTo(output);
                     }
@@ -135,9 +135,9 @@ namespace ObleTra.Droid
 
             // Each page sends a message with its own name; the player turns the screen to
             // landscape, the other pages to portrait.
-            MessagingCenter.Subscribe<PlayerForm>(this, "PlayerForm", Click);
-            MessagingCenter.Subscribe<StartForm>(this, "StartForm", Click);
-            MessagingCenter.Subscribe<NullForm>(this, "NullForm", Click);
+            MessagingCenter.Subscribe<PlayerForm>(this, "PlayerForm", SetOrientation);
+            MessagingCenter.Subscribe<StartForm>(this, "StartForm", SetOrientation);
+            MessagingCenter.Subscribe<NullForm>(this, "NullForm", SetOrientation);
 
             base.OnCreate(bundle);
 
@@ -207,8 +207,7 @@ namespace ObleTra.Droid
            return (Android.Provider.Settings.Secure.GetInt(Android.App.Application.Context.ContentResolver, "development_settings_enabled", 0) != 0);
          }
 
-        // full dark
-        public static void Black()
+        public static void SecureScreen()
         {
             // Window flags must change on the UI thread; SecureScreen blocks screenshots and
             // screen recording of this window.
@@ -221,17 +220,17 @@ namespace ObleTra.Droid
 
         public static IList RunningProcesses()
         {
-            Android.App.ActivityManager KL = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
-            IList processes = KL.RunningAppProcesses;
+            Android.App.ActivityManager activityManager = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
+            IList processes = activityManager.RunningAppProcesses;
             return processes;
         }
 
-        public static void KillProcess(string f, int realPID)
+        public static void KillProcess(string processName, int pid)
         {
-            Android.App.ActivityManager LM = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
-            Android.OS.Process.SendSignal(realPID, Android.OS.Signal.Kill);
-            Android.OS.Process.KillProcess(realPID);
-            LM.KillBackgroundProcesses(f);
+            Android.App.ActivityManager activityManager = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
+            Android.OS.Process.SendSignal(pid, Android.OS.Signal.Kill);
+            Android.OS.Process.KillProcess(pid);
+            activityManager.KillBackgroundProcesses(processName);
         }
 
         public static void Clear()
@@ -243,15 +242,15 @@ namespace ObleTra.Droid
         {
             base.OnPause();
 
-            pausee = true;
-            // Only acts while no resume has happened in this process, since resumee is never set
+            paused = true;
+            // Only acts while no resume has happened in this process, since resumed is never set
             // back to false.
-            if (resumee != pausee)
+            if (resumed != paused)
             {
                 if (form == "PlayerForm")
                 {
                     PlayerForm.focus = false;
-                    pausee = false;
+                    paused = false;
                 }
             }
         }
@@ -260,12 +259,12 @@ namespace ObleTra.Droid
         {
             base.OnResume();
 
-            resumee = true;
+            resumed = true;
             // Runs only on the first resume in the process; afterwards both flags stay true and
             // this block is skipped.
-            if (resumee != pausee)
+            if (resumed != paused)
             {
-               pausee = true;
+               paused = true;
                if (form == "StartForm" && NullForm.firstuse == false)
                {
                     PlayerForm.focus = true;
@@ -309,7 +308,7 @@ namespace ObleTra.Droid
 
             // When the app was opened for a file, backing out ends the process rather than staying
             // on the start page.
-            if(filecontent != null)
+            if(filepath != null)
             {
                 Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
             }
@@ -329,15 +328,15 @@ namespace ObleTra.Droid
             });
             alert.Show();
         }
-        private void Click(PlayerForm obj)
+        private void SetOrientation(PlayerForm obj)
         {
             RequestedOrientation = ScreenOrientation.Landscape;
         }
-        private void Click(StartForm obj)
+        private void SetOrientation(StartForm obj)
         {
             RequestedOrientation = ScreenOrientation.Portrait;
         }
-        private void Click(NullForm obj)
+        private void SetOrientation(NullForm obj)
         {
             RequestedOrientation = ScreenOrientation.Portrait;
         }

@@ -87,13 +87,13 @@ namespace ObleTra.Droid
             SecureVideoSession.serialDone = false;
             SecureVideoSession.hasChecked = false;
             SecureVideoSession.SetPageIndex(0);
-            // Cleared so that OnTop falls back to MainActivity.filecontent if the pick is
+            // Cleared so that OnTop falls back to MainActivity.filepath if the pick is
             // cancelled or throws before a result is assigned.
             result = null;
             firstuse = true;
             PlayerForm.crashtime = false;
 
-            Checkedfunction();
+            PickFile();
         }
 
         
@@ -124,9 +124,9 @@ namespace ObleTra.Droid
             }
             else
             {
-                // Used when no file was picked in this page, so MainActivity.filecontent must be
+                // Used when no file was picked in this page, so MainActivity.filepath must be
                 // non-null here or EndsWith throws.
-                if (MainActivity.filecontent.EndsWith(ProtectedResources.LoadResourceString(388)))
+                if (MainActivity.filepath.EndsWith(ProtectedResources.LoadResourceString(388)))
                 {
                     Xamarin.Forms.Application.Current.MainPage = new Pdfviewer();
                 }
@@ -141,7 +141,7 @@ namespace ObleTra.Droid
         {
             DisplayAlert(ProtectedResources.LoadResourceString(2844), message, ProtectedResources.LoadResourceString(2820));
         }
-        async void Checkedfunction()
+        async void PickFile()
         {
             try
             {

@@ -19,27 +19,27 @@ namespace ObleTra.Droid
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Pdfviewer : ContentPage
     {
-        int v = 1;
-        int s = 1;
+        int xdirection = 1;
+        int ydirection = 1;
         bool closed = false;
         public Pdfviewer()
         {
             SyncfusionLicenseProvider.RegisterLicense("MTQ5MzUwQDMyMzAyZTMxMmUzMExQYzdnaTBRSG1yaFJQOHZDREFJWm0zREpKcWM0cWVLanpzTWJjU2s4OUU9");
             InitializeComponent();
-            opi.TranslationY = 20;
-            opi.TranslationX = 20;
+            Serial.TranslationY = 20;
+            Serial.TranslationX = 20;
             SecureVideoSession.OpenPdf(this);
             MainActivity.form = "Pdfviewer";
-            opi.Text = SecureVideoSession.serialContent;
+            Serial.Text = SecureVideoSession.serialContent;
             // Start the label at the screen centre in device-independent units, replacing the
             // 20,20 set above. For example, 1080 px at density 3 gives 360, so X starts at 180.
-            opi.TranslationX = Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density) / 2;
-            opi.TranslationY = Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density) / 2;
-            timer2play();
+            Serial.TranslationX = Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density) / 2;
+            Serial.TranslationY = Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density) / 2;
+            StartSerialTimer();
 
         }
 
-        public void timer2play()
+        public void StartSerialTimer()
         {
             // This 100 ms timer repeats until the page goes. The label moves one unit per tick on
             // each axis, so about 10 units a second.
@@ -47,24 +47,24 @@ namespace ObleTra.Droid
             {
                 // Reverse direction near the edges so the label bounces within X 20 to width−80
                 // and Y 50 to height−140.
-                if (opi.TranslationX >= Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density) - 80 && v == 1)
+                if (Serial.TranslationX >= Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Width / DeviceDisplay.MainDisplayInfo.Density) - 80 && xdirection == 1)
                 {
-                    v = -1;
+                    xdirection = -1;
                 }
-                if (opi.TranslationX <= 20 && v == -1)
+                if (Serial.TranslationX <= 20 && xdirection == -1)
                 {
-                    v = 1;
+                    xdirection = 1;
                 }
-                if (opi.TranslationY >= Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density) - 140 && s == 1)
+                if (Serial.TranslationY >= Convert.ToInt32(DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density) - 140 && ydirection == 1)
                 {
-                    s = -1;
+                    ydirection = -1;
                 }
-                if (opi.TranslationY <= 50 && s == -1)
+                if (Serial.TranslationY <= 50 && ydirection == -1)
                 {
-                    s = 1;
+                    ydirection = 1;
                 }
-                opi.TranslationX = opi.TranslationX + v;
-                opi.TranslationY = opi.TranslationY + s;
+                Serial.TranslationX = Serial.TranslationX + xdirection;
+                Serial.TranslationY = Serial.TranslationY + ydirection;
                 return !closed;
             });
         }

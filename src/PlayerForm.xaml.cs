@@ -14,7 +14,7 @@ namespace ObleTra.Droid
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlayerForm : ContentPage
     {
-        LibVLC Rpc;
+        LibVLC libVLC;
         string error;
         double duration;
 
@@ -30,11 +30,11 @@ namespace ObleTra.Droid
         public static bool timebarchange = false;
         public static int movieWidth;
         public static int movieHeight;
-        public static int xrotate = 1;
-        public static int yrotate = 1;
+        public static int xdirection = 1;
+        public static int ydirection = 1;
         public static bool timebardrag = true;
         public static bool focus = true;
-        private string serial = "";
+        private string serialSide = "";
         public static int timee = 0;
         bool marqueeTimer = false;
         bool closed = false;
@@ -47,9 +47,9 @@ namespace ObleTra.Droid
             Core.Initialize();
             LibVLCSharpFormsRenderer.Init();
             NavigationPage.SetHasNavigationBar(this, false);
-            Rpc = new LibVLC();
+            libVLC = new LibVLC();
             Player.PlaybackControls.IsVisible = false;
-            Player.MediaPlayer = new MediaPlayer(Rpc);
+            Player.MediaPlayer = new MediaPlayer(libVLC);
             Player.MediaPlayer.EnableHardwareDecoding = true;
             Player.MediaPlayer.EndReached += Media_Ended;
             Player.MediaPlayer.TimeChanged += PlaybackTimeChanged;
@@ -81,31 +81,31 @@ namespace ObleTra.Droid
 
                 // The watermark bounces. Direction flips at the right edge less a 250 px margin,
                 // and again at 0. The same applies vertically with a 50 px margin.
-                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.X) >= movieWidth - 250 && xrotate == 1)
+                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.X) >= movieWidth - 250 && xdirection == 1)
                 {
-                    xrotate = -1;
+                    xdirection = -1;
                 }
-                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.X) <= 0 && xrotate == -1)
+                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.X) <= 0 && xdirection == -1)
                 {
-                    xrotate = 1;
+                    xdirection = 1;
                 }
-                Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.X, Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.X) + xrotate);
-                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) >= movieHeight - 50 && yrotate == 1)
+                Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.X, Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.X) + xdirection);
+                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) >= movieHeight - 50 && ydirection == 1)
                 {
-                    yrotate = -1;
+                    ydirection = -1;
                 }
-                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) <= 0 && yrotate == -1)
+                if (Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) <= 0 && ydirection == -1)
                 {
-                    yrotate = 1;
+                    ydirection = 1;
                 }
-                Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Y, Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) + yrotate);
+                Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Y, Player.MediaPlayer.MarqueeInt(VideoMarqueeOption.Y) + ydirection);
             }
             return !closed;
         }
 
         public void marquee()
         {
-            if (SecureVideoSession.GetMod5Flag())
+            if (SecureVideoSession.GetWatermarkFlag())
             {
                 Random rnd = new Random();
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Enable, 1);
@@ -118,7 +118,7 @@ namespace ObleTra.Droid
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Y, rndInt);
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Opacity, 70);
                 Player.MediaPlayer.SetMarqueeString(VideoMarqueeOption.Text, SecureVideoSession.serialContent);
-                timer2play();
+                StartSerialTimer();
             }
         }
 
@@ -149,15 +149,15 @@ namespace ObleTra.Droid
             int rndInt = rnd.Next(0, 16);
             Serial.SetValue(Grid.RowProperty, rndInt);
             // The column alternates between the left and right edges on each call.
-            if (serial == "left")
+            if (serialSide == "left")
             {
                 Serial.SetValue(Grid.ColumnProperty, 0);
-                serial = "right";
+                serialSide = "right";
             }
             else
             {
                 Serial.SetValue(Grid.ColumnProperty, 5);
-                serial = "left";
+                serialSide = "left";
             }
         }
 
@@ -195,7 +195,7 @@ namespace ObleTra.Droid
         }
         public void PlayVideo(MemoryStream input, int time)
         {
-            using (var media = new Media(Rpc, new StreamMediaInput(input)))
+            using (var media = new Media(libVLC, new StreamMediaInput(input)))
             {
                 Player.MediaPlayer.Play(media);
                 Player.MediaPlayer.Time = time * 1000;
@@ -242,7 +242,7 @@ namespace ObleTra.Droid
                 if (temptime > 0 && timebardrag)
                 {
                     seekbar.Value = temptime;
-                    tpb();
+                    SeekToSeekbar();
                     temptime = 0;
                 }
                 // Returning false ends this Device.StartTimer loop, so losing focus, or the page
@@ -253,7 +253,7 @@ namespace ObleTra.Droid
                     return false;
                 }
                 focus = true;
-                MainActivity.resumee = false;
+                MainActivity.resumed = false;
                 if (crashtime)
                 {
                     return false;
@@ -285,14 +285,14 @@ namespace ObleTra.Droid
                     System.TimeSpan currenttime = System.TimeSpan.FromSeconds(CurrentPoint * 60 + (int)(Player.MediaPlayer.Time / 1000));
                     if (timebardrag)
                     {
-                        Timee.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", currenttime.Hours, currenttime.Minutes, currenttime.Seconds) + " - " + durationstr;
+                        Time.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", currenttime.Hours, currenttime.Minutes, currenttime.Seconds) + " - " + durationstr;
                     }
                 }
                 else
                 {
                     if (timebardrag)
                     {
-                        Timee.Text = durationstr + " - " + durationstr;
+                        Time.Text = durationstr + " - " + durationstr;
                     }
                     play.Source = ImageSource.FromResource("ObleTra.Droid.img.play.png", typeof(ResourceMarker).GetTypeInfo().Assembly);
                     Player.MediaPlayer.Stop();
@@ -319,7 +319,7 @@ namespace ObleTra.Droid
                 {
                     // A slider within 2 s of the previous tick's value counts as normal playback,
                     // and it follows the player time. A larger jump means the user moved it, so
-                    // tpb() seeks there.
+                    // SeekToSeekbar() seeks there.
                     if (seekbar.Value == timetemp || seekbar.Value == timetemp + 1 || seekbar.Value == timetemp - 1 || seekbar.Value == timetemp + 2 || seekbar.Value == timetemp - 2)
                     {
                         if ((int)Player.MediaPlayer.Time > 0)
@@ -336,7 +336,7 @@ namespace ObleTra.Droid
                     }
                     else
                     {
-                        tpb();
+                        SeekToSeekbar();
                     }
 
                     timetemp = seekbar.Value;
@@ -467,7 +467,7 @@ namespace ObleTra.Droid
                 System.TimeSpan currentduration = System.TimeSpan.FromSeconds((int)seekbarposition);
                 System.TimeSpan duration = System.TimeSpan.FromSeconds(this.duration);
                 string durationstr = String.Format("{0:D2}:{1:D2}:{2:D2}", duration.Hours, duration.Minutes, duration.Seconds);
-                Timee.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", currentduration.Hours, currentduration.Minutes, currentduration.Seconds) + "  -  " + durationstr;
+                Time.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", currentduration.Hours, currentduration.Minutes, currentduration.Seconds) + "  -  " + durationstr;
             }
 
         }
@@ -477,7 +477,7 @@ namespace ObleTra.Droid
             timebardrag = false;
         }
 
-        void tpb()
+        void SeekToSeekbar()
         {
             if (timebardrag)
             {
@@ -523,7 +523,7 @@ namespace ObleTra.Droid
                 }
             }
         }
-        public void timer2play()
+        public void StartSerialTimer()
         {
             // A 200 ms tick moves the watermark one pixel per axis, and only while playing. Each
             // part played calls this, and the one timer serves them all.

@@ -27,7 +27,7 @@ namespace ObleTra.Droid.Tests
         [Fact]
         public void StartTakesTheFileFromTheViewIntentAndStopsAtTheHiddenWaitingPage()
         {
-            Assert.Equal(StartFile, MainActivity.filecontent);
+            Assert.Equal(StartFile, MainActivity.filepath);
             Assert.True(MainActivity.fromfilemanager);
             Assert.Equal(6, FirstAsked.Length);
             Assert.Equal(WindowManagerFlags.Fullscreen, Activity.Window.Attributes.Flags & (WindowManagerFlags.Fullscreen | WindowManagerFlags.ForceNotFullscreen));
@@ -39,8 +39,8 @@ namespace ObleTra.Droid.Tests
             string linked = TwoParts("linked.vg4");
             var viaLink = new TestActivity { Intent = new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse("content://documents/document/" + Uri.EscapeDataString(linked)) } };
             Assert.Throws<KeyNotFoundException>(() => viaLink.Create());
-            Assert.Equal("linked.vg4", Path.GetFileName(MainActivity.filecontent));
-            SecureVideoSession.LoadFile(MainActivity.filecontent);
+            Assert.Equal("linked.vg4", Path.GetFileName(MainActivity.filepath));
+            SecureVideoSession.LoadFile(MainActivity.filepath);
             Assert.IsType<StartForm>(Shown);
 
             // Started again, it asks for none: all were granted.
@@ -104,7 +104,7 @@ namespace ObleTra.Droid.Tests
             // Its first part lists its audio track first.
             PlayerForm.movieWidth = 0;
             PlayerForm player = ResumePlayer(Locked("watch.vg4", "On", false, 120, Data("audiofirst.mkv"), Data("part1.mkv")));
-            Label time = player.FindByName<Label>("Timee");
+            Label time = player.FindByName<Label>("Time");
             bool offMainThread = false;
             player.FindByName<Slider>("seekbar").ValueChanged += (sender, e) => offMainThread |= Device.IsInvokeRequired;
 
@@ -168,7 +168,7 @@ namespace ObleTra.Droid.Tests
             Assert.Equal("Lesson", viewer.Title);
 
             // The serial moves over the page while it is shown, and no longer once it has gone.
-            Label serial = viewer.FindByName<Label>("opi");
+            Label serial = viewer.FindByName<Label>("Serial");
             double x = serial.TranslationX;
             Assert.True(Pump(() => serial.TranslationX != x, 1));
             Xamarin.Forms.Application.Current.MainPage = new ContentPage();

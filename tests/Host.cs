@@ -134,8 +134,8 @@ namespace ObleTra.Droid.Tests
             PlayerForm.timebardrag = true;
             PlayerForm.timebarchange = false;
             MainActivity.form = "";
-            MainActivity.pausee = false;
-            MainActivity.resumee = false;
+            MainActivity.paused = false;
+            MainActivity.resumed = false;
             NullForm.firstuse = false;
             Android.Provider.Settings.Secure.PutInt(null, "development_settings_enabled", 0);
             Forms.Alerts.Clear();

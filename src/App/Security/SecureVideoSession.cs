@@ -46,7 +46,7 @@ namespace App.Security
         public static void SetSerialKey(string key) { serialKey = key; }
         public static void SetPageIndex(int index) { pageIndex = index; }
         public static int GetPageIndex() { return pageIndex; }
-        public static bool GetMod5Flag() { return watermark; }
+        public static bool GetWatermarkFlag() { return watermark; }
 
         /// <summary>
         /// Reads the file at path and opens it: the serial page while no key was given, the
@@ -190,7 +190,7 @@ namespace App.Security
         // shows the reason and returns true.
         static bool Protect(Action<string> showError)
         {
-            MainActivity.Black();
+            MainActivity.SecureScreen();
             foreach (Android.App.ActivityManager.RunningAppProcessInfo process in MainActivity.RunningProcesses())
             {
                 if (process.Pid != Android.OS.Process.MyPid())
