@@ -121,7 +121,7 @@ namespace ObleTra.Droid
                 // permission is already granted.
                 if (permissionsToRequest != null && permissionsToRequest.Length > 0)
                 {
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
                         ActivityCompat.RequestPermissions(this, permissionsToRequest, 0);
                 }
             }
@@ -180,11 +180,7 @@ namespace ObleTra.Droid
                 {
                     list.Add("android.permission.WAKE_LOCK");
                 }
-                permissionsToRequest = new string[list.Count];
-                for (int i = 0; i < list.Count; i++)
-                {
-                    permissionsToRequest.SetValue(list[i], i);
-                }
+                permissionsToRequest = list.ToArray();
             }
             catch (Exception)
             {
@@ -221,8 +217,7 @@ namespace ObleTra.Droid
         public static IList RunningProcesses()
         {
             Android.App.ActivityManager activityManager = (Android.App.ActivityManager)Activity().GetSystemService(Context.ActivityService);
-            IList processes = activityManager.RunningAppProcesses;
-            return processes;
+            return activityManager.RunningAppProcesses;
         }
 
         public static void KillProcess(string processName, int pid)

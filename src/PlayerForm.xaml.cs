@@ -112,9 +112,9 @@ namespace ObleTra.Droid
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Size, 25);
                 // Random.Next throws when its upper bound is below the lower one. movieWidth must
                 // therefore be at least 150, and movieHeight at least 50.
-                int rndInt = rnd.Next(0, movieWidth - 150); ;
+                int rndInt = rnd.Next(0, movieWidth - 150);
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.X, rndInt);
-                rndInt = rnd.Next(0, movieHeight - 50); ;
+                rndInt = rnd.Next(0, movieHeight - 50);
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Y, rndInt);
                 Player.MediaPlayer.SetMarqueeInt(VideoMarqueeOption.Opacity, 70);
                 Player.MediaPlayer.SetMarqueeString(VideoMarqueeOption.Text, SecureVideoSession.serialContent);
@@ -322,7 +322,7 @@ namespace ObleTra.Droid
                     // SeekToSeekbar() seeks there.
                     if (seekbar.Value == timetemp || seekbar.Value == timetemp + 1 || seekbar.Value == timetemp - 1 || seekbar.Value == timetemp + 2 || seekbar.Value == timetemp - 2)
                     {
-                        if ((int)Player.MediaPlayer.Time > 0)
+                        if (Player.MediaPlayer.Time > 0)
                         {
                             // The value is written only when it lies strictly between 0 and
                             // Maximum and no drag is in progress. This keeps a drag from being
@@ -463,8 +463,7 @@ namespace ObleTra.Droid
             // leaves the text alone.
             if (!timebardrag)
             {
-                double seekbarposition = seekbar.Value;
-                System.TimeSpan currentduration = System.TimeSpan.FromSeconds((int)seekbarposition);
+                System.TimeSpan currentduration = System.TimeSpan.FromSeconds((int)seekbar.Value);
                 System.TimeSpan duration = System.TimeSpan.FromSeconds(this.duration);
                 string durationstr = String.Format("{0:D2}:{1:D2}:{2:D2}", duration.Hours, duration.Minutes, duration.Seconds);
                 Time.Text = String.Format("{0:D2}:{1:D2}:{2:D2}", currentduration.Hours, currentduration.Minutes, currentduration.Seconds) + "  -  " + durationstr;
@@ -508,7 +507,7 @@ namespace ObleTra.Droid
                 // 1 starts playback at the offset. Any other part goes through SeekTo.
                 if (CurrentPoint == SecureVideoSession.GetPageIndex() - 2)
                 {
-                    Player.MediaPlayer.Time = (int)(point * 1000);
+                    Player.MediaPlayer.Time = point * 1000;
                 }
                 else
                 {

@@ -186,7 +186,7 @@ namespace Android.OS
         public static void SendSignal(int pid, Signal signal) { KillProcess(pid); }
     }
 
-    public enum BuildVersionCodes { UpsideDownCake = 34 }
+    public enum BuildVersionCodes { M = 23, UpsideDownCake = 34 }
 
     public static class Build
     {
