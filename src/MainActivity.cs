@@ -238,8 +238,8 @@ namespace ObleTra.Droid
             base.OnPause();
 
             paused = true;
-            // Only acts while no resume has happened in this process, since resumed is never set
-            // back to false.
+            // Acts only once the player's timer has ticked since the last resume, as each tick sets
+            // resumed back to false.
             if (resumed != paused)
             {
                 if (form == "PlayerForm")
@@ -255,8 +255,8 @@ namespace ObleTra.Droid
             base.OnResume();
 
             resumed = true;
-            // Runs only on the first resume in the process; afterwards both flags stay true and
-            // this block is skipped.
+            // Runs on the first resume, and after a pause that stopped the player, which set paused
+            // back to false.
             if (resumed != paused)
             {
                paused = true;
