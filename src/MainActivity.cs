@@ -41,8 +41,8 @@ namespace ObleTra.Droid
     [Activity(Name = "ObleTra.Droid.MainActivity", Label = "ObleTra", Icon = "@drawable/Icon", Theme = "@style/MainTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.UiMode | ConfigChanges.ScreenLayout | ConfigChanges.SmallestScreenSize)]
     public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
     {
-        // Set in OnCreate; Black, RunningProcesses and KillProcess read it, so calling them before
-        // OnCreate gives a null reference.
+        // Set in OnCreate; SecureScreen, RunningProcesses and KillProcess read it, so calling them
+        // before OnCreate gives a null reference.
         private static MainActivity mainactivity;
         private string[] permissionsToRequest;
         // Name of the current page; OnPause, OnResume and OnBackPressed compare it with
